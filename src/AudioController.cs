@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AudioController : MonoBehaviour
+{
+    public static float masterVolume = 1f;
+}

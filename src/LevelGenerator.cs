@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LevelGenerator : MonoBehaviour
+{
+    public static bool gameOver;
+
+    public static void GameOver()
+    {
+        gameOver = true;
+    }
+}

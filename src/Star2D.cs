@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Star2D : MonoBehaviour
+{
+    public Transform cam;
+}
