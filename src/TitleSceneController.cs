@@ -72,7 +72,7 @@ public class TitleSceneController : MonoBehaviour
         var state =  loadingScreen.GetCurrentAnimatorStateInfo(0);
         // Waits on the loading screen's animator, re-reading its state each frame, before the load
         // starts.
-        while(state.normalizedTime < state.length)
+        while(state.normalizedTime < 1f)
         {
             yield return null;
             state = loadingScreen.GetCurrentAnimatorStateInfo(0);

@@ -99,7 +99,7 @@ public class Animator
     public string trigger;
     float triggerTime;
     public void SetTrigger(string name) => (trigger, triggerTime) = (name, Time.time);
-    public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new(Time.time - triggerTime, 1f);
+    public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new((Time.time - triggerTime) / 2f, 2f);
 }
 
 public class AsyncOperation { public bool isDone; public float progress; }
