@@ -92,14 +92,14 @@ public class Transform { public readonly List<GameObject> children = new(); }
 
 public record struct Color(float r, float g, float b, float a);
 
-public record struct AnimatorStateInfo(float normalizedTime, float length);
+public record struct AnimatorStateInfo(float normalizedTime);
 
 public class Animator
 {
     public string trigger;
     float triggerTime;
     public void SetTrigger(string name) => (trigger, triggerTime) = (name, Time.time);
-    public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new((Time.time - triggerTime) / 2f, 2f);
+    public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new((Time.time - triggerTime) / 2f);
 }
 
 public class AsyncOperation { public bool isDone; public float progress; }
